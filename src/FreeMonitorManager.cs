@@ -121,9 +121,10 @@ namespace ServoMonitor.FreeMonitor
         {
             while (_threadFlag)
             {
-                // Values are polled every 400 ms. The flag is checked before each round.
+                // Values are polled every 400 ms. The flag is checked again after the wait, so no
+                // round starts once StopMonitor has returned.
                 Thread.Sleep(400);
-                if (InteractiveInterface.IsSerialPortOpen())
+                if (_threadFlag && InteractiveInterface.IsSerialPortOpen())
                 {
                     try
                     {

@@ -1,0 +1,4 @@
+namespace Utility
+{
+    public delegate TResult Func<out TResult>();
+}
