@@ -69,10 +69,10 @@ namespace ServoMonitor.Tests
             return string.Join(", ", Manager.FreeMonitorVals.Select(mon => $"{mon.Axis} {mon.SerialNumber} {mon.Val}"));
         }
 
-        private static string WaitForShown(string expected)
+        private static void AssertShownWithinAPoll(string expected)
         {
             for (int i = 0; i < 50 && Shown() != expected; i++) Thread.Sleep(100);
-            return Shown();
+            Assert.Equal(expected, Shown());
         }
 
         [Fact]
@@ -112,11 +112,9 @@ namespace ServoMonitor.Tests
             Manager.StartMonitor();
             try
             {
-                Assert.Equal("Axis-1 U0-05 310.5, Axis-1 U0-57 201268, Axis-2 U0-57 -281474976710655",
-                    WaitForShown("Axis-1 U0-05 310.5, Axis-1 U0-57 201268, Axis-2 U0-57 -281474976710655"));
+                AssertShownWithinAPoll("Axis-1 U0-05 310.5, Axis-1 U0-57 201268, Axis-2 U0-57 -281474976710655");
                 File.WriteAllText(DriveFile, "0 U0-05 -15\n0 U0-57 1 1 0 0\n1 U0-57 0 0 1 0\n");
-                Assert.Equal("Axis-1 U0-05 -1.5, Axis-1 U0-57 65537, Axis-2 U0-57 4294967296",
-                    WaitForShown("Axis-1 U0-05 -1.5, Axis-1 U0-57 65537, Axis-2 U0-57 4294967296"));
+                AssertShownWithinAPoll("Axis-1 U0-05 -1.5, Axis-1 U0-57 65537, Axis-2 U0-57 4294967296");
             }
             finally
             {
