@@ -14,6 +14,9 @@ namespace ServoMonitor.FreeMonitor
 
         private bool _threadFlag = false;
 
+        // Each StartMonitor starts a new poller; an older one sees a different number and ends.
+        private int _threadCount = 0;
+
         private readonly ThreadSafeList<ServoParaVal> _paraItems = new ThreadSafeList<ServoParaVal>();
 
         List<ServoParaVal> _paraVals = new List<ServoParaVal>();
@@ -108,7 +111,7 @@ namespace ServoMonitor.FreeMonitor
         internal void StartMonitor()
         {
             _threadFlag = true;
-            ThreadPool.QueueUserWorkItem(ReadMonitorVal);
+            ThreadPool.QueueUserWorkItem(ReadMonitorVal, ++_threadCount);
         }
 
         internal void StopMonitor()
@@ -119,12 +122,12 @@ namespace ServoMonitor.FreeMonitor
 
         private void ReadMonitorVal(object o)
         {
-            while (_threadFlag)
+            while (_threadFlag && (int)o == _threadCount)
             {
                 // Values are polled every 400 ms. The flag is checked again after the wait, so no
                 // round starts once StopMonitor has returned.
                 Thread.Sleep(400);
-                if (_threadFlag && InteractiveInterface.IsSerialPortOpen())
+                if (_threadFlag && (int)o == _threadCount && InteractiveInterface.IsSerialPortOpen())
                 {
                     try
                     {
@@ -154,13 +157,14 @@ namespace ServoMonitor.FreeMonitor
         internal List<FreeMonitorClass> GetVal()
         {
             var list = new List<FreeMonitorClass>();
+            var paraVals = _paraVals;
             for (int i = 0; i < _paraItems.Count; i++)
             {
                 string val = "";
                 var r = InteractiveInterface.GetParamInfo(_paraItems[i].SerialNumber);
                 // A row with no polled value yet shows an empty value.
-                int index = _paraVals.FindIndex(obj => obj.SerialNumber == _paraItems[i].SerialNumber && obj.AxisNum == _paraItems[i].AxisNum);
-                if (index != -1) val = GetShowVal(index, r);
+                int index = paraVals.FindIndex(obj => obj.SerialNumber == _paraItems[i].SerialNumber && obj.AxisNum == _paraItems[i].AxisNum);
+                if (index != -1) val = GetShowVal(paraVals, index, r);
                 var mon = new FreeMonitorClass
                 {
                     Axis = $"Axis-{_paraItems[i].AxisNum + 1}",
@@ -177,24 +181,24 @@ namespace ServoMonitor.FreeMonitor
         /// <summary>
         /// 获取需要显示的值
         /// </summary>
-        private string GetShowVal(int index, RealParaItem r)
+        private string GetShowVal(List<ServoParaVal> paraVals, int index, RealParaItem r)
         {
             long lVal = 0;
-            var para = _paraVals[index];
+            var para = paraVals[index];
             // Counters whose code starts with U0-57 or U0-94 come back as four 16-bit words: the
             // entry itself holds the lowest word, and the next three entries, which have an empty
             // code, hold the higher words.
-            if (index + 3 < _paraVals.Count && para.SerialNumber != "" &&
+            if (index + 3 < paraVals.Count && para.SerialNumber != "" &&
                 (para.SerialNumber.Substring(0, 5) == "U0-57" || para.SerialNumber.Substring(0, 5) == "U0-94") &&
-                _paraVals[index + 1].SerialNumber == "" &&
-                _paraVals[index + 2].SerialNumber == "" &&
-                _paraVals[index + 3].SerialNumber == "")
+                paraVals[index + 1].SerialNumber == "" &&
+                paraVals[index + 2].SerialNumber == "" &&
+                paraVals[index + 3].SerialNumber == "")
             {
                 // Example: words 1, 1, 0, 0 from lowest to highest give 1*65536 + 1 = 65537. Only
                 // the top word is not cast to ushort, so it keeps its sign.
-                lVal = (long)(_paraVals[index + 3].Value * Math.Pow(2, 48) +
-                              (ushort)_paraVals[index + 2].Value * Math.Pow(2, 32) +
-                              (ushort)_paraVals[index + 1].Value * Math.Pow(2, 16) +
+                lVal = (long)(paraVals[index + 3].Value * Math.Pow(2, 48) +
+                              (ushort)paraVals[index + 2].Value * Math.Pow(2, 32) +
+                              (ushort)paraVals[index + 1].Value * Math.Pow(2, 16) +
                               (ushort)para.Value);
             }
             // Codes in the counter family always show lVal. If the three following words are not
@@ -206,19 +210,21 @@ namespace ServoMonitor.FreeMonitor
         internal void GetMonitorVal()
         {
             List<FreeMonitorClass> tmp = new List<FreeMonitorClass>();
-            for (int i = 0; i < _paraVals.Count; i++)
+            // The poller may replace _paraVals meanwhile, so one round is read through a local.
+            var paraVals = _paraVals;
+            for (int i = 0; i < paraVals.Count; i++)
             {
                 // Entries with an empty code are the extra words of a 64-bit counter. They do not
                 // get a row of their own.
-                if (string.IsNullOrEmpty(_paraVals[i].SerialNumber)) continue;
+                if (string.IsNullOrEmpty(paraVals[i].SerialNumber)) continue;
 
-                var r = InteractiveInterface.GetParamInfo(_paraVals[i].SerialNumber);
-                string val = GetShowVal(i, r);
+                var r = InteractiveInterface.GetParamInfo(paraVals[i].SerialNumber);
+                string val = GetShowVal(paraVals, i, r);
 
                 var mon = new FreeMonitorClass
                 {
-                    Axis = $"Axis-{_paraVals[i].AxisNum + 1}",
-                    SerialNumber = _paraVals[i].SerialNumber,
+                    Axis = $"Axis-{paraVals[i].AxisNum + 1}",
+                    SerialNumber = paraVals[i].SerialNumber,
                     Name = r.Name,
                     Unit = r.Unit,
                     Val = val

@@ -97,10 +97,13 @@ namespace ServoMonitor.FreeMonitor
             {
                 a = GetMonitorParaFunc();
             }
+            // As in RefreshDataGridView, setting the check states must not call Add or Del.
+            dgvParam.CellValueChanged -= dgvParam_CellValueChanged;
             for (int i = 0; i < dgvParam.RowCount; i++)
             {
                 dgvParam[0, i].Value = a.Exists(s => s.SerialNumber.Equals(_tmpList[i].SerialNumber) && s.AxisNum == _slave);
             }
+            dgvParam.CellValueChanged += dgvParam_CellValueChanged;
         }
 
         private ServoParaVal GetParaVal(RealParaItem para)

@@ -94,9 +94,12 @@ namespace ServoMonitor.Tests
             Tick(0, "U0-57", true);
             Assert.Equal("Axis-1 U0-57", Monitored());
             Assert.Equal("Axis-1 U0-57", GridRows());
+            var row = MonitorGrid.Rows[0];
             Manager.Instance.RefreshForm();
             Assert.True(Ticked(0, "U0-57"));
             Assert.False(Ticked(1, "U0-57"));
+            // Setting the ticks calls neither Add nor Del, which would rebuild the monitored list.
+            Assert.Same(row, MonitorGrid.Rows[0]);
 
             Tick(0, "U0-57", false);
             Assert.Equal("", Monitored());
