@@ -14,7 +14,7 @@ namespace ServoMonitor.FreeMonitor
                 var control = new ParameterShowControl(axis)
                 {
                     Dock = DockStyle.Fill,
-                    GetMonitorParaFunc = FreeMonitorManager.FreeMonitor.MonitorLint
+                    GetMonitorParaFunc = FreeMonitorManager.FreeMonitor.MonitorList
                 };
                 control.RefreshDataGridView(InteractiveInterface.GetParamList());
                 var page = new TabPage($"Axis-{axis + 1}");

@@ -38,7 +38,7 @@ namespace ServoMonitor.FreeMonitor
             }
         }
 
-        internal ThreadSafeList<ServoParaVal> MonitorLint()
+        internal ThreadSafeList<ServoParaVal> MonitorList()
         {
             return _paraItems;
         }

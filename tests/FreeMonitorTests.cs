@@ -54,7 +54,7 @@ namespace ServoMonitor.Tests
 
         private static string Monitored()
         {
-            var list = Manager.MonitorLint();
+            var list = Manager.MonitorList();
             return string.Join(", ", Enumerable.Range(0, list.Count).Select(i => $"Axis-{list[i].AxisNum + 1} {list[i].SerialNumber}"));
         }
 
