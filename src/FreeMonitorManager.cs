@@ -132,8 +132,8 @@ namespace ServoMonitor.FreeMonitor
                     try
                     {
                         List<ServoParaVal> tmp = new List<ServoParaVal>();
-                        List<byte> aList = InteractiveInterface.GetAxisCount();
-                        aList.ForEach(slave =>
+                        List<byte> axes = InteractiveInterface.GetAxisCount();
+                        axes.ForEach(slave =>
                         {
                             // Each axis is read in one call, with only the entries chosen for that
                             // axis.

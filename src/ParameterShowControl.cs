@@ -22,8 +22,8 @@ namespace ServoMonitor.FreeMonitor
         private void dgvParam_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.RowIndex >= _tmpList.Count) return;
-            var row = (DataGridViewCheckBoxCell)dgvParam[0, e.RowIndex];
-            var check = Convert.ToBoolean(row.Value);
+            var checkCell = (DataGridViewCheckBoxCell)dgvParam[0, e.RowIndex];
+            var check = Convert.ToBoolean(checkCell.Value);
             // Writing Value raises CellValueChanged, which adds or removes the entry.
             dgvParam[0, e.RowIndex].Value = !check;
         }
@@ -71,16 +71,16 @@ namespace ServoMonitor.FreeMonitor
             {
                 _tmpList = para;
                 dgvParam.RowCount = para.Count;
-                ThreadSafeList<ServoParaVal> a = new ThreadSafeList<ServoParaVal>();
+                ThreadSafeList<ServoParaVal> monitored = new ThreadSafeList<ServoParaVal>();
                 if(GetMonitorParaFunc != null)
                 {
-                    a = GetMonitorParaFunc();
+                    monitored = GetMonitorParaFunc();
                 }
                 for (int i = 0; i < para.Count; i++)
                 {
                     // A row is checked when the same code is already monitored on this control's
                     // axis.
-                    dgvParam[0, i].Value = a.Exists(s => s.SerialNumber.Equals(para[i].SerialNumber) && s.AxisNum == _slave);
+                    dgvParam[0, i].Value = monitored.Exists(s => s.SerialNumber.Equals(para[i].SerialNumber) && s.AxisNum == _slave);
                     dgvParam[1, i].Value = para[i].SerialNumber;
                     dgvParam[2, i].Value = para[i].Name;
                     dgvParam[3, i].Value = para[i].Unit;
@@ -92,16 +92,16 @@ namespace ServoMonitor.FreeMonitor
 
         internal void RefreshCheckStatus()
         {
-            ThreadSafeList<ServoParaVal> a = new ThreadSafeList<ServoParaVal>();
+            ThreadSafeList<ServoParaVal> monitored = new ThreadSafeList<ServoParaVal>();
             if (GetMonitorParaFunc != null)
             {
-                a = GetMonitorParaFunc();
+                monitored = GetMonitorParaFunc();
             }
             // As in RefreshDataGridView, setting the check states must not call Add or Del.
             dgvParam.CellValueChanged -= dgvParam_CellValueChanged;
             for (int i = 0; i < dgvParam.RowCount; i++)
             {
-                dgvParam[0, i].Value = a.Exists(s => s.SerialNumber.Equals(_tmpList[i].SerialNumber) && s.AxisNum == _slave);
+                dgvParam[0, i].Value = monitored.Exists(s => s.SerialNumber.Equals(_tmpList[i].SerialNumber) && s.AxisNum == _slave);
             }
             dgvParam.CellValueChanged += dgvParam_CellValueChanged;
         }
