@@ -11,7 +11,7 @@ namespace ServoMonitor.FreeMonitor
         private readonly byte _slave;
         internal Utility.Func<ThreadSafeList<ServoParaVal>> GetMonitorParaFunc; 
 
-        List<RealParaItem> _tmpList = new List<RealParaItem>();
+        List<RealParaItem> _shownParas = new List<RealParaItem>();
 
         public ParameterShowControl(byte slave)
         {
@@ -21,7 +21,7 @@ namespace ServoMonitor.FreeMonitor
 
         private void dgvParam_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || e.RowIndex >= _tmpList.Count) return;
+            if (e.RowIndex < 0 || e.RowIndex >= _shownParas.Count) return;
             var checkCell = (DataGridViewCheckBoxCell)dgvParam[0, e.RowIndex];
             var check = Convert.ToBoolean(checkCell.Value);
             // Writing Value raises CellValueChanged, which adds or removes the entry.
@@ -43,11 +43,11 @@ namespace ServoMonitor.FreeMonitor
 
         private void dgvParam_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex >= 0 && e.RowIndex < _tmpList.Count && e.ColumnIndex == 0)
+            if (e.RowIndex >= 0 && e.RowIndex < _shownParas.Count && e.ColumnIndex == 0)
             {
                 var checkCell = (DataGridViewCheckBoxCell)dgvParam[0, e.RowIndex];
                 var check = Convert.ToBoolean(checkCell.Value);
-                var para = GetParaVal(_tmpList[e.RowIndex]);
+                var para = GetParaVal(_shownParas[e.RowIndex]);
                 if (check)
                 {
                     FreeMonitorManager.FreeMonitor.Add(para);
@@ -65,11 +65,11 @@ namespace ServoMonitor.FreeMonitor
             dgvParam.CellValueChanged -= dgvParam_CellValueChanged;
             dgvParam.CurrentCellDirtyStateChanged -= dgvParam_CurrentCellDirtyStateChanged;
             dgvParam.Rows.Clear();
-            // An empty list clears the grid but keeps the old _tmpList. The handlers stay within
+            // An empty list clears the grid but keeps the old _shownParas. The handlers stay within
             // range because the grid then has no rows.
             if (para.Count != 0)
             {
-                _tmpList = para;
+                _shownParas = para;
                 dgvParam.RowCount = para.Count;
                 ThreadSafeList<ServoParaVal> monitored = new ThreadSafeList<ServoParaVal>();
                 if(GetMonitorParaFunc != null)
@@ -101,7 +101,7 @@ namespace ServoMonitor.FreeMonitor
             dgvParam.CellValueChanged -= dgvParam_CellValueChanged;
             for (int i = 0; i < dgvParam.RowCount; i++)
             {
-                dgvParam[0, i].Value = monitored.Exists(s => s.SerialNumber.Equals(_tmpList[i].SerialNumber) && s.AxisNum == _slave);
+                dgvParam[0, i].Value = monitored.Exists(s => s.SerialNumber.Equals(_shownParas[i].SerialNumber) && s.AxisNum == _slave);
             }
             dgvParam.CellValueChanged += dgvParam_CellValueChanged;
         }
