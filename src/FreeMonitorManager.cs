@@ -138,8 +138,7 @@ namespace ServoMonitor.FreeMonitor
                             // Each axis is read in one call, with only the entries chosen for that
                             // axis.
                             List<ServoParaVal> list = _paraItems.FindAll(
-                                item => item.AxisNum == slave)
-                                .ConvertAll(obj => obj);
+                                item => item.AxisNum == slave);
                             tmp.AddRange(InteractiveInterface.ReadMultParam(slave, list));
                         });
                         lock (_locker)
@@ -203,8 +202,7 @@ namespace ServoMonitor.FreeMonitor
             }
             // Codes in the counter family always show lVal. If the three following words are not
             // all present, that value stays 0.
-            var str = (para.SerialNumber.Substring(0, 5) == "U0-57" || para.SerialNumber.Substring(0, 5) == "U0-94") ? lVal.ToString() : r.GetValue(para.Value);
-            return str;
+            return (para.SerialNumber.Substring(0, 5) == "U0-57" || para.SerialNumber.Substring(0, 5) == "U0-94") ? lVal.ToString() : r.GetValue(para.Value);
         }
 
         internal void GetMonitorVal()
