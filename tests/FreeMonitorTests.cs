@@ -98,7 +98,7 @@ namespace ServoMonitor.Tests
             Manager.Instance.RefreshForm();
             Assert.True(Ticked(0, "U0-57"));
             Assert.False(Ticked(1, "U0-57"));
-            // Setting the ticks calls neither Add nor Del, which would rebuild the monitored list.
+            // Setting the ticks calls neither Add nor Del, which would rebuild the monitor grid.
             Assert.Same(row, MonitorGrid.Rows[0]);
 
             Tick(0, "U0-57", false);
